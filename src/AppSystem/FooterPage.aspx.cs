@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+namespace BRATALOR.SystemWebApp.AppSystem
+{
+	/// <summary>
+	/// Summary description for WebForm1.
+	/// </summary>
+    public class FooterPage : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+
+		#region Web Events
+		/// <summary>
+		/// Footer page with no server-side logic.
+		/// </summary>
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+		#endregion
+	}
+}
