@@ -54,11 +54,10 @@ namespace BRATALOR.SystemWebApp
         /// <param name="e">Event parameters</param>
         protected void Application_AcquireRequestState(object sender, EventArgs e)
         {
-            // A missing language cookie is added to the response only; the next line still reads
-            // the request cookie, so this first request depends on how the runtime treats a
-            // response cookie as a request cookie.
+            // A missing language cookie is added to the response, and this first request reads
+            // its language from that response cookie.
             if (Request.Cookies["XF_LANGUAGE"] == null) Response.Cookies.Add(new HttpCookie("XF_LANGUAGE", "en-us"));
-            String XFLang = Request.Cookies["XF_LANGUAGE"].Value;
+            String XFLang = (Request.Cookies["XF_LANGUAGE"] ?? Response.Cookies["XF_LANGUAGE"]).Value;
             // An unknown culture name in the cookie throws CultureNotFoundException, which fails
             // the request.
             CultureInfo culture = new CultureInfo(XFLang);

@@ -1,0 +1,1 @@
+<%@ Application Inherits="BRATALOR.SystemWebApp.Global" Language="C#" %>

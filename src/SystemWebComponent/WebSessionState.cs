@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using BRATALOR.SystemWebComponent.Model;
+
+namespace BRATALOR.SystemWebComponent
+{
+    /// <summary>
+    /// What the session keeps of the signed-in user.
+    /// </summary>
+    public class WebSessionState
+    {
+        public String UserName { get; set; }
+        public String FullName { get; set; }
+        public String UserTypeCode { get; set; }
+        public int UserID { get; set; }
+        public bool IsLogin { get; set; }
+
+        /// <summary>
+        /// Further data of the user, such as USER_RIGHT and ALLOWED_CHANNEL.
+        /// </summary>
+        public Hashtable ExtSessionData { get; } = new Hashtable();
+
+        private List<AppModuleMdl> userModuleList = new List<AppModuleMdl>();
+
+        /// <summary>
+        /// The modules the user may use.
+        /// </summary>
+        public List<AppModuleMdl> UserModuleList
+        {
+            get { return userModuleList; }
+            set
+            {
+                userModuleList = value;
+                UserAppModuleSortedList = new SortedList<String, AppModuleMdl>();
+                foreach (AppModuleMdl module in value)
+                {
+                    UserAppModuleSortedList[module.ModuleCode] = module;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The user's modules keyed by ModuleCode.
+        /// </summary>
+        public SortedList<String, AppModuleMdl> UserAppModuleSortedList { get; private set; } = new SortedList<String, AppModuleMdl>();
+    }
+}

@@ -1,0 +1,6 @@
+#!/usr/bin/env bash
+# Builds the site, starts it on freshly created databases and runs every test against it.
+set -euo pipefail
+cd "$(dirname "$0")"
+./start.sh --fresh
+dotnet test tests/SystemWebApp.Tests/SystemWebApp.Tests.csproj -nologo
