@@ -148,6 +148,8 @@ namespace BRATALOR.SystemWebApp.AppSystem
         protected void btnAdd_Click(object sender, System.EventArgs e)
         {            
            
+            // The validators' failures keep the form as it is and store nothing.
+            if (!Page.IsValid) return;
             try
             {           
                 String channelCode = this.tvChannel.SelectedNode.Value;             
@@ -161,8 +163,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
                 presentationNode.Name = tbName.Text;
                 presentationNode.TypeCode = drType.SelectedValue;
                 presentationNode.StatusCode = drStatus.SelectedValue;
-                // A non-numeric order number throws FormatException here, which the ADOException
-                // handler does not catch; the page validators are meant to reject it first.
+                // The page validators have rejected a non-numeric order number before this point.
                 presentationNode.OrderNumber = int.Parse(tbOrderNumber.Text);
                 presentationNode.ExtPath = tbExtPath.Text;
 
@@ -201,6 +202,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
         /// <param name="e">Event Object</param>
         protected void btnUpdate_Click(object sender, System.EventArgs e)
         {
+            if (!Page.IsValid) return;
             try
             {                
                 ResourceTreeDao treeDao = new ResourceTreeDao(XFMainApplication.Instance.HibSessions);         

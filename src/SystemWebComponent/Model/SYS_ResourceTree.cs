@@ -1,5 +1,5 @@
 using System;
-using System.Collections;
+using System.Collections.Generic;
 
 namespace BRATALOR.SystemWebComponent.Model
 {
@@ -18,6 +18,6 @@ namespace BRATALOR.SystemWebComponent.Model
         public virtual int OrderNumber { get; set; }
         public virtual String ExtPath { get; set; }
         /// <summary>The child nodes in OrderNumber order.</summary>
-        public virtual IList ChildNodes { get; set; } = new ArrayList();
+        public virtual IList<SYS_ResourceTree> ChildNodes { get; set; } = new List<SYS_ResourceTree>();
     }
 }
