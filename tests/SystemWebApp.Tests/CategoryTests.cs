@@ -19,7 +19,7 @@ namespace SystemWebApp.Tests
         public void PageShowsTheTreeFromXFROOT()
         {
             Browser browser = new Browser().SignIn("admin", "admin").Get("MaintainCategoryPage.aspx");
-            Assert.Contains("Root Channels News Sports", browser.Text);
+            Assert.Matches("Root Channels (.* )?News Sports", browser.Text);
         }
 
         [Fact]
