@@ -37,11 +37,12 @@ namespace SystemWebApp.Tests
         }
 
         /// <summary>
-        /// Follows a __doPostBack link or control whose call holds the given text.
+        /// Follows a __doPostBack link or control whose call, or the link's text after it, holds
+        /// the given text.
         /// </summary>
         public Browser PostBack(String callPart, params String[] changes)
         {
-            Match call = Regex.Match(HttpUtility.HtmlDecode(Html), @"__doPostBack\('([^']*)','([^']*)'\)");
+            Match call = Regex.Match(HttpUtility.HtmlDecode(Html), @"__doPostBack\('([^']*)','([^']*)'\)[^<]*");
             while (call.Success && !call.Value.Contains(callPart)) call = call.NextMatch();
             Assert(call.Success, "no postback with " + callPart);
             List<String> all = new List<String>(changes);
