@@ -163,6 +163,10 @@ namespace BRATALOR.SystemWebApp.AppSystem
         /// <param name="e">Event Object</param>
         protected void btnSwitch_Click(object sender, System.EventArgs e)
         {
+            // The chosen connection string becomes the application's from now on; the DAOs and
+            // XFMainApplication.Instance.HibSessions follow XFWebApplication's connection string.
+            SortedList ConnList = (SortedList)ViewState["ConnList"];
+            XFWebApplication.Instance.ConnectionString = (String)ConnList[drConnList.SelectedValue];
         }
 
         #endregion

@@ -12,6 +12,7 @@ namespace SystemWebApp.Tests
     public static class Db
     {
         public const String Main = "Server=127.0.0.1;Port=5432;Database=xfsystem;User Id=xfuser;Password=xfpass";
+        public const String Second = "Server=127.0.0.1;Port=5432;Database=xfsystem2;User Id=xfuser;Password=xfpass";
 
         public static object Scalar(String sql, params object[] values)
         {
