@@ -35,7 +35,7 @@ namespace BRATALOR.SystemWebComponent.DataAccess
             {
                 throw new XFException("Wrong user name or password.");
             }
-            if (Array.IndexOf(allowedTypeCodes.Split(new String[] { ";;" }, StringSplitOptions.None), (user.TypeCode ?? "").Trim()) < 0)
+            if (Array.IndexOf(allowedTypeCodes.Split(new String[] { ";;" }, StringSplitOptions.None), user.TypeCode.Trim()) < 0)
             {
                 throw new XFException("This user may not sign in here.");
             }
