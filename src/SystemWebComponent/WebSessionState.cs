@@ -21,28 +21,25 @@ namespace BRATALOR.SystemWebComponent
         /// </summary>
         public Hashtable ExtSessionData { get; } = new Hashtable();
 
-        private List<AppModuleMdl> userModuleList = new List<AppModuleMdl>();
-
         /// <summary>
         /// The modules the user may use.
         /// </summary>
-        public List<AppModuleMdl> UserModuleList
-        {
-            get { return userModuleList; }
-            set
-            {
-                userModuleList = value;
-                UserAppModuleSortedList = new SortedList<String, AppModuleMdl>();
-                foreach (AppModuleMdl module in value)
-                {
-                    UserAppModuleSortedList[module.ModuleCode] = module;
-                }
-            }
-        }
+        public List<AppModuleMdl> UserModuleList { get; set; } = new List<AppModuleMdl>();
 
         /// <summary>
         /// The user's modules keyed by ModuleCode.
         /// </summary>
-        public SortedList<String, AppModuleMdl> UserAppModuleSortedList { get; private set; } = new SortedList<String, AppModuleMdl>();
+        public SortedList<String, AppModuleMdl> UserAppModuleSortedList
+        {
+            get
+            {
+                SortedList<String, AppModuleMdl> modules = new SortedList<String, AppModuleMdl>();
+                foreach (AppModuleMdl module in UserModuleList)
+                {
+                    modules[module.ModuleCode] = module;
+                }
+                return modules;
+            }
+        }
     }
 }
