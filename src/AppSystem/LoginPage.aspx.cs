@@ -77,12 +77,12 @@ namespace BRATALOR.SystemWebApp.AppSystem
                         {
                             // SortedList.Add throws on a duplicate key, but each key in the loop
                             // is distinct, so this cannot happen here.
-                            ConnList.Add(connKey, ConfigurationManager.AppSettings[connKey]);
+                            ConnList.Add(connKey, connKey);
                             drConnList.Items.Add(new ListItem(connKey, connKey));
                         }
                     }
-                    // The list is kept in view state, so it must stay serializable; SortedList
-                    // with string entries is.
+                    // The list is kept in view state, so it holds only the setting names; the
+                    // connection strings themselves never leave the server.
                     ViewState["ConnList"] = ConnList;
                 }
                 else
@@ -166,7 +166,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             // The chosen connection string becomes the application's from now on; the DAOs and
             // XFMainApplication.Instance.HibSessions follow XFWebApplication's connection string.
             SortedList ConnList = (SortedList)ViewState["ConnList"];
-            XFWebApplication.Instance.ConnectionString = (String)ConnList[drConnList.SelectedValue];
+            XFWebApplication.Instance.ConnectionString = ConfigurationManager.AppSettings[(String)ConnList[drConnList.SelectedValue]];
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using Xunit;
 
 namespace SystemWebApp.Tests
@@ -17,7 +18,10 @@ namespace SystemWebApp.Tests
         public void SwitchedDatabaseDecidesWhoSignsIn()
         {
             Db.Execute(Db.Second, "insert into SYS_User (LoginName, LoginPassword, FullName, TypeCode) values ('seconduser', 'pw', 'Second User', 'XFADMIN')");
-            Assert.Contains("ConnectionString_1 ConnectionString_2", Switch("ConnectionString_2").Text);
+            Browser switched = Switch("ConnectionString_2");
+            Assert.Contains("ConnectionString_1 ConnectionString_2", switched.Text);
+            // The page names the connections only; their strings stay on the server.
+            Assert.DoesNotContain("Password=", Encoding.UTF8.GetString(Convert.FromBase64String(switched.Field("__VIEWSTATE"))));
             try
             {
                 Assert.EndsWith("/MainPage.aspx", new Browser().SignIn("seconduser", "pw").Url.AbsolutePath);
