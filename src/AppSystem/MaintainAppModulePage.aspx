@@ -33,7 +33,7 @@
                 <p><asp:Label ID="lblModuleDesc" runat="server" /> <asp:TextBox ID="txtModuleDesc" runat="server" />
                     <asp:CustomValidator ID="cvModuleDesc" runat="server" ErrorMessage="Enter the description." /></p>
                 <p><asp:Label ID="lblSortId" runat="server" /> <asp:TextBox ID="txtSortId" runat="server" />
-                    <asp:CustomValidator ID="cvSortId" runat="server" ErrorMessage="Enter the sort id." /></p>
+                    <asp:CustomValidator ID="cvSortId" runat="server" ErrorMessage="Enter the sort id as a whole number." /></p>
                 <p><asp:Label ID="lblLogoFileName" runat="server" /> <asp:TextBox ID="txtLogoFileName" runat="server" />
                     <asp:CustomValidator ID="cvLogoFileName" runat="server" ErrorMessage="Enter the logo file name." /></p>
                 <p><asp:Label ID="lblStartPageUrl" runat="server" /> <asp:TextBox ID="txtStartPageUrl" runat="server" />

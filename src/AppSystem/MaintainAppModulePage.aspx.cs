@@ -142,8 +142,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             this.btnAdd.Visible = true;
             this.btnUpdate.Visible = false;
 
-            // The module code can be edited only when adding; this page never disables it again,
-            // so it stays enabled on later edits.
+            // The module code can be edited only when adding; selecting a module disables it.
             this.txtModuleCode.Enabled = true;
             this.pnDetail.Visible = true;
             this.txtModuleCode.Text = "";
@@ -215,15 +214,15 @@ namespace BRATALOR.SystemWebApp.AppSystem
                 module.ModuleDesc = this.txtModuleDesc.Text.Trim();
             }
 
-            if (txtSortId.Text.Trim() == "")
+            int sortId;
+            if (txtSortId.Text.Trim() == "" || !int.TryParse(this.txtSortId.Text.Trim(), out sortId))
             {
                 cvSortId.IsValid = false;
             }
             else
             {
-                // int.Parse throws FormatException or OverflowException on text such as "1a" or a
-                // number beyond Int32; only an empty value is rejected gently.
-                module.SortId = int.Parse(this.txtSortId.Text.Trim());
+                // Text such as "1a", or a number beyond Int32, is rejected above like an empty value.
+                module.SortId = sortId;
             }
 
             if (txtLogoFileName.Text.Trim() == "")
@@ -310,6 +309,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             ViewState["ModuleId"] = module.ModuleId;
           
             txtModuleCode.Text = module.ModuleCode;
+            txtModuleCode.Enabled = false;
             txtModuleName.Text = module.ModuleName;
             txtModuleDesc.Text = module.ModuleDesc;
             txtSortId.Text = module.SortId.ToString();

@@ -52,8 +52,9 @@ namespace SystemWebApp.Tests
         [Fact]
         public void AddWithMissingFieldsShowsTheMessagesAndStoresNothing()
         {
-            Browser browser = Open().Post("btnAddNew", "Add New").Post("txtModuleCode", "MBAD", "btnAdd", "Add");
+            Browser browser = Open().Post("btnAddNew", "Add New").Post("txtModuleCode", "MBAD", "txtSortId", "1a", "btnAdd", "Add");
             Assert.Contains("Enter the module name.", browser.Text);
+            Assert.Contains("Enter the sort id as a whole number.", browser.Text);
             Assert.Contains("Choose the status.", browser.Text);
             Assert.Equal(0L, Db.Scalar("select count(*) from SYS_AppModule where ModuleCode = 'MBAD'"));
         }
