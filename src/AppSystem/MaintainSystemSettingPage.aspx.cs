@@ -67,9 +67,9 @@ namespace BRATALOR.SystemWebApp.AppSystem
 
             SystemSettingDao systemSettingDao = new SystemSettingDao(XFMainApplication.Instance.HibSessions);
             IList l = systemSettingDao.GetSystemSettings(strWhere);
-            // Cached so that update can take the creator fields from the selected row; the "Data"
-            // key is also written by the user page.
-            Session["Data"] = l;
+            // Cached in the session under this page's own key; update takes the creator fields
+            // kept in view state when a row is selected, not from this list.
+            Session["SystemSettingData"] = l;
             gvSystemSettings.DataSource = l;
             gvSystemSettings.DataBind();
         }
@@ -103,12 +103,10 @@ namespace BRATALOR.SystemWebApp.AppSystem
             if (modl == null) return;
 
             //在更新时,防止管理ID和创建时间等信息时发生变化,设定为和选中的记录一致
-            IList l = Session["Data"] as IList;
-            // Relies on the grid still showing the list cached at search time; the selected index
-            // points into that list.
-            SYS_SystemSetting modl_original = l[gvSystemSettings.SelectedIndex] as SYS_SystemSetting;
-            modl.CreatedBy = modl_original.CreatedBy;
-            modl.CreatedDate = modl_original.CreatedDate;
+            // Kept in view state when the row was selected, so a later search or another page
+            // cannot change which record they come from.
+            modl.CreatedBy = (String)ViewState["CreatedBy"];
+            modl.CreatedDate = (DateTime)ViewState["CreatedDate"];
             modl.UpdatedBy = sessionState.UserName;
             modl.UpdatedDate = DateTime.Now;
 
@@ -154,6 +152,8 @@ namespace BRATALOR.SystemWebApp.AppSystem
             txtSystemSettingValue.Text = modl.SystemSettingValue;
             txtLargeSystemSettingValue.Text = modl.LargeSystemSettingValue;
             WebsysUtility.SetListControlIndex(ddlSwitchCode, modl.SwitchCode);            
+            ViewState["CreatedBy"] = modl.CreatedBy;
+            ViewState["CreatedDate"] = modl.CreatedDate;
 
             //为了简化流程,采用存放记录ID到ViewStae的方式,而没有采用Getkey方式,因为只有在这里需要用到ID
             ViewState["SystemSettingId"] = Int32.Parse(gvSystemSettings.SelectedRow.Cells[0].Text);

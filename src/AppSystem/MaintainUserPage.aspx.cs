@@ -40,8 +40,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
 
         protected void SaveSessionData()
         {
-            // Shares the "Data" session key with the system setting page, so a search on one page
-            // replaces the list the other relies on.
+            // The system setting page keeps its list under its own key, so it cannot replace this one.
             Session["Data"] = userList;
         }
 

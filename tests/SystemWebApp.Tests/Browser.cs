@@ -14,7 +14,22 @@ namespace SystemWebApp.Tests
     public class Browser
     {
         public const String Site = "http://127.0.0.1:8080/AppSystem/";
-        private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+        private readonly HttpClient client;
+
+        public Browser() : this(new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })) { }
+
+        private Browser(HttpClient client)
+        {
+            this.client = client;
+        }
+
+        /// <summary>
+        /// Another tab of this browser: it shares the cookies, and so the session.
+        /// </summary>
+        public Browser Tab()
+        {
+            return new Browser(client);
+        }
 
         public String Html { get; private set; }
         public Uri Url { get; private set; }

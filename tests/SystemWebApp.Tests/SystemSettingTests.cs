@@ -36,9 +36,12 @@ namespace SystemWebApp.Tests
         [Fact]
         public void UpdateStoresTheValueAndKeepsTheCreator()
         {
-            Db.Scalar("insert into SYS_SystemSetting (SystemSettingCode, SystemSettingValue, SwitchCode, CreatedBy, CreatedDate) values ('SETUPD', 'old', 'XFHOME', 'founder', '2020-01-02')");
+            Db.Scalar("insert into SYS_SystemSetting (SystemSettingCode, SystemSettingValue, SwitchCode, CreatedBy, CreatedDate) values ('SETUPD', 'old', 'XFHOME', 'founder', '2020-01-02'), ('SETOTHER', 'other', 'XFHOME', 'someone', '2021-01-01')");
             Browser browser = new Browser().SignIn("admin", "admin").Get("MaintainSystemSettingPage.aspx").Post("txtSearchSettingCode", "SETUPD", "btnSearch", "Search").PostBack("Select$0");
             Assert.Equal("old", browser.Field("txtSystemSettingValue"));
+            // A new search here, and one on the user page in the same session, leave the creator of the selected setting.
+            browser.Post("txtSearchSettingCode", "SETOTHER", "btnSearch", "Search");
+            browser.Tab().Get("MaintainUserPage.aspx").Post("btnSearch", "Search");
             Assert.Contains("修改成功", browser.Post("txtSystemSettingValue", "new", "btnUpdate", "Update").Text);
             Assert.Equal("new|founder|2020-01-02|admin", Db.Scalar("select SystemSettingValue || '|' || CreatedBy || '|' || CreatedDate::date || '|' || UpdatedBy from SYS_SystemSetting where SystemSettingCode = 'SETUPD'"));
         }
