@@ -37,15 +37,15 @@ namespace BRATALOR.SystemWebApp.AppSystem
         protected void Page_Load(object sender, System.EventArgs e)
         {
             // Unless DefaultModule is HOME, the user goes straight to that module's start page.
-            // When the setting is absent the value is null, which is not HOME.
             if (ConfigurationManager.AppSettings["DefaultModule"] != "HOME")
             {
                 String defaultModuleCode = ConfigurationManager.AppSettings["DefaultModule"];
 
-                // The module is looked up in the user's own module list; a code the user may not
-                // use, or a null code, makes this lookup fail before the redirect.
-                BRATALOR.SystemWebComponent.Model.AppModuleMdl mdl = sessionState.UserAppModuleSortedList[defaultModuleCode];
-                Response.Redirect(mdl.StartPageUrl);
+                // The module is looked up in the user's own module list; with no setting, or a code
+                // the user may not use, the home page itself is shown.
+                BRATALOR.SystemWebComponent.Model.AppModuleMdl mdl;
+                if (defaultModuleCode != null && sessionState.UserAppModuleSortedList.TryGetValue(defaultModuleCode, out mdl))
+                    Response.Redirect(mdl.StartPageUrl);
             }
 
            

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace SystemWebApp.Tests
@@ -50,6 +52,36 @@ namespace SystemWebApp.Tests
             Db.Scalar("insert into SYS_ModulePrivilege (UserId, ModuleCode, PrivilegeData) values (@p0, 'XFHOME', 'VIEW;')", userId);
             Browser browser = new Browser().SignIn("normal1", "pw").Get("SystemHomePage.aspx");
             Assert.Contains("Modules: XFHOME Configuration", browser.Text);
+        }
+
+        [Fact]
+        public void DefaultModuleOpensOnlyForTheUsersWhoHaveIt()
+        {
+            Db.AddUser("nodefault", "XFNORMALUSER");
+            String config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/web.config");
+            String original = File.ReadAllText(config);
+            Func<String> adminHome = () => new Browser().SignIn("admin", "admin").Get("SystemHomePage.aspx").Url.AbsolutePath;
+            try
+            {
+                // The site restarts when its web.config changes.
+                File.WriteAllText(config, original.Replace("key=\"DefaultModule\" value=\"HOME\"", "key=\"DefaultModule\" value=\"XFCONF\""));
+                WaitFor(() => adminHome().EndsWith("/ConfigMainPage.aspx"));
+                Assert.EndsWith("/ConfigMainPage.aspx", adminHome());
+                Assert.Contains("Signed in as nodefault", new Browser().SignIn("nodefault", "pw").Get("SystemHomePage.aspx").Text);
+            }
+            finally
+            {
+                File.WriteAllText(config, original);
+                WaitFor(() => adminHome().EndsWith("/SystemHomePage.aspx"));
+            }
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 60; i++, Thread.Sleep(1000))
+            {
+                try { if (condition()) return; } catch (Exception) { }
+            }
         }
 
         [Fact]
