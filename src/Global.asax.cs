@@ -58,9 +58,9 @@ namespace BRATALOR.SystemWebApp
             // its language from that response cookie.
             if (Request.Cookies["XF_LANGUAGE"] == null) Response.Cookies.Add(new HttpCookie("XF_LANGUAGE", "en-us"));
             String XFLang = (Request.Cookies["XF_LANGUAGE"] ?? Response.Cookies["XF_LANGUAGE"]).Value;
-            // An unknown culture name in the cookie throws CultureNotFoundException, which fails
-            // the request.
-            CultureInfo culture = new CultureInfo(XFLang);
+            // An unknown culture name in the cookie falls back to the default en-us.
+            CultureInfo culture;
+            try { culture = new CultureInfo(XFLang); } catch (CultureNotFoundException) { culture = new CultureInfo("en-us"); }
             // Only the UI culture changes; number and date formatting still follow the thread's
             // CurrentCulture.
             Thread.CurrentThread.CurrentUICulture = culture;

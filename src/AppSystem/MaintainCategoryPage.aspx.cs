@@ -177,12 +177,12 @@ namespace BRATALOR.SystemWebApp.AppSystem
             }
             catch (ADOException ex)
             {
-                // Only a SqlException with error code -2146232060 is shown as a duplicate code
-                // message; anything else is rethrown. A null InnerException throws
+                // Only a SqlException for a duplicate key (number 2627 or 2601) is shown as a
+                // duplicate code message; anything else is rethrown. A null InnerException throws
                 // NullReferenceException here.
                 if (ex.InnerException.GetType() == typeof(SqlException))
                 {
-                    if (((SqlException)ex.InnerException).ErrorCode == -2146232060)
+                    if (((SqlException)ex.InnerException).Number == 2627 || ((SqlException)ex.InnerException).Number == 2601)
                     {
                         this.cvPage.ErrorMessage = "Resource Code Duplicated";
                         this.cvPage.IsValid = false;
@@ -231,7 +231,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
                 // Same duplicate-code handling as when adding; other errors are rethrown.
                 if (ex.InnerException.GetType() == typeof(SqlException))
                 {
-                    if (((SqlException)ex.InnerException).ErrorCode == -2146232060)
+                    if (((SqlException)ex.InnerException).Number == 2627 || ((SqlException)ex.InnerException).Number == 2601)
                     {
                         this.cvPage.ErrorMessage = "Code duplicated";
                         this.cvPage.IsValid = false;
