@@ -186,7 +186,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             int privilegeId = Int32.Parse(gvUserModulePrivilege.SelectedRow.Cells[0].Text);
 
             UserModulePrivilegeDao dao = new UserModulePrivilegeDao(XFMainApplication.Instance.HibSessions);
-            SYS_ModulePrivilege modl = dao.GetUserModelPrivilegeById(privilegeId);
+            SYS_ModulePrivilege modl = dao.GetUserModulePrivilegeById(privilegeId);
 
             //绑定数据
             WebsysUtility.SetListControlIndex(ddlUserId, modl.UserId.ToString());

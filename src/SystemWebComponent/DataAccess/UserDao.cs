@@ -52,7 +52,7 @@ namespace BRATALOR.SystemWebComponent.DataAccess
             HibernateUtil.Execute(sessions, session => session.Save(user));
         }
 
-        public void UpdatetUser(SYS_User user)
+        public void UpdateUser(SYS_User user)
         {
             HibernateUtil.Execute(sessions, session => session.Update(user));
         }

@@ -33,7 +33,7 @@ namespace BRATALOR.SystemWebComponent.DataAccess
             return HibernateUtil.Query(sessions, typeof(SYS_ModulePrivilege), "SYS_ModulePrivilege", where);
         }
 
-        public SYS_ModulePrivilege GetUserModelPrivilegeById(int privilegeId)
+        public SYS_ModulePrivilege GetUserModulePrivilegeById(int privilegeId)
         {
             using (ISession session = sessions.OpenSession())
             {
