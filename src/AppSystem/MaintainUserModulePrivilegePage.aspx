@@ -12,7 +12,7 @@
                 <asp:Label ID="lblSearchModuleName" runat="server" Text="Module:" /> <asp:DropDownList ID="ddlSearchModuleCode" runat="server" />
                 <asp:Button ID="btnSearch" runat="server" Text="Search" CausesValidation="false" OnClick="btnSearch_Click" />
                 <asp:Button ID="btnAddNew" runat="server" Text="Add New" CausesValidation="false" OnClick="btnAddNew_Click" /></p>
-            <asp:GridView ID="gvUserModulePrivilege" runat="server" AutoGenerateColumns="false" OnSelectedIndexChanged="gvModules_SelectedIndexChanged">
+            <asp:GridView ID="gvUserModulePrivilege" runat="server" AutoGenerateColumns="false" OnSelectedIndexChanged="gvUserModulePrivilege_SelectedIndexChanged">
                 <Columns>
                     <asp:BoundField DataField="PrivilegeId" HeaderText="Id" />
                     <asp:BoundField DataField="UserId" HeaderText="User id" />

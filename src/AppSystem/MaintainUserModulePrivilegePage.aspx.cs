@@ -180,7 +180,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             btnUpdate.Visible = false;
         }
 
-        protected void gvModules_SelectedIndexChanged(object sender, EventArgs e)
+        protected void gvUserModulePrivilege_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Cell 0 of the grid holds the privilege id.
             int privilegeId = Int32.Parse(gvUserModulePrivilege.SelectedRow.Cells[0].Text);
