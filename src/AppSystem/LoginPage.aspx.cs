@@ -61,7 +61,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             // list and the panel state come back from view state.
             if (!Page.IsPostBack && ConfigurationManager.AppSettings["EnableSwitchConnection"] != null)
             {
-                String enableSwitch = ConfigurationManager.AppSettings["EnableSwitchConnection"].ToString();
+                String enableSwitch = ConfigurationManager.AppSettings["EnableSwitchConnection"];
                 if (enableSwitch.ToLower() == "true")
                 {
                     SortedList ConnList = new SortedList();

@@ -108,7 +108,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
             user.Attribute02 = chnlctl.Text;
 
             UserDao userDao = new UserDao(XFMainApplication.Instance.HibSessions);
-            userDao.UpdateUser((SYS_User)userList[dvUser.PageIndex]);
+            userDao.UpdateUser(user);
 
 
             // Redirecting reloads the page with a GET, so a browser refresh cannot resubmit the
