@@ -67,9 +67,6 @@ namespace BRATALOR.SystemWebApp.AppSystem
 
             SystemSettingDao systemSettingDao = new SystemSettingDao(XFMainApplication.Instance.HibSessions);
             IList l = systemSettingDao.GetSystemSettings(strWhere);
-            // Cached in the session under this page's own key; update takes the creator fields
-            // kept in view state when a row is selected, not from this list.
-            Session["SystemSettingData"] = l;
             gvSystemSettings.DataSource = l;
             gvSystemSettings.DataBind();
         }

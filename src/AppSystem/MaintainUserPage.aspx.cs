@@ -40,7 +40,7 @@ namespace BRATALOR.SystemWebApp.AppSystem
 
         protected void SaveSessionData()
         {
-            // The system setting page keeps its list under its own key, so it cannot replace this one.
+            // Only this page keeps a list in the session, under "Data".
             Session["Data"] = userList;
         }
 
